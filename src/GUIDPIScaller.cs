@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class GUIDPIScaller : MonoBehaviour {
+
+	public CanvasScaler scaller;
+	Vector2 scale;
+
+	void Start () {
+		scale = scaller.referenceResolution;
+		// At 300 dpi the reference resolution triples, which shrinks the UI in pixel terms on
+		// dense screens.
+		scaller.referenceResolution = scale * Screen.dpi * 0.01f;
+	}
+
+	void Update () {
+	}
+}
