@@ -30,12 +30,10 @@ public class GUIButtonsController : MonoBehaviour {
 	public void UpdateGUI () {
 		// 0.8 at 320 px height, rising linearly to 1.1 at 1500 px.
 		allScale = 0.8f+(Screen.height-320)*0.3f/1180;
-
-		// scale uses allScale before it is clamped, so the limits affect only the readers of
-		// allScale.
-		scale = new Vector2(scaleX + Screen.height*relativeScaleX, scaleY + Screen.height*relativeScaleY)*allScale;
 		if(allScale > maxLimit) allScale = maxLimit; 
 		if(allScale < minLimit) allScale = minLimit;
+
+		scale = new Vector2(scaleX + Screen.height*relativeScaleX, scaleY + Screen.height*relativeScaleY)*allScale;
 		pos = new Vector2(posX + Screen.width*relativePosX+scale.x*0.8f, posY + Screen.height*relativePosY + scale.y*0.8f) - scale / 2;
 		
 		// parrentPos is the button centre.

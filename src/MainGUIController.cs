@@ -70,8 +70,8 @@ public class MainGUIController : MonoBehaviour {
 		reload = false;
 		// speed is computed from the previous frame's moveVector, before it is refreshed below.
 		speed = Vector3.Distance(moveVector,Vector3.zero)*((GUIButtonsController)joy.GetComponent(typeof(GUIButtonsController))).allScale;
-		// UIJoystick.CurrentValue is scaled by 30 into movement units.
-		moveVector = UIJoystick.CurrentValue * 30;
+		// UIJoystick.CurrentValue plus the forward/back buttons along z is scaled by 30 into movement units.
+		moveVector = (UIJoystick.CurrentValue + new Vector3(0f, 0f, UIJoystick.joyButtonsValue)) * 30;
 		
 		// Drag x and y are swapped, so horizontal drag drives the y (yaw) rotation.
 		lookVector = new Vector3( lookUpdatePosition.y, lookUpdatePosition.x, 0)*settingsFloat; 

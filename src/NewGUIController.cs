@@ -20,5 +20,6 @@ public class NewGUIController : MonoBehaviour {
     public GameObject UI;
     public void SetGUIEnable (bool _enable)
     {
+        UI.SetActive(_enable);
     }
 }

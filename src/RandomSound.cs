@@ -3,13 +3,13 @@ using UnityEngine;
 public class RandomSound : MonoBehaviour {
 
 	public AudioClip[] sounds;
-	int lastNum;
+	static int lastNum;
 	int currentNum;
 	int maxSounds;
 	// Use this for initialization
 	void Start () {
 		maxSounds = sounds.Length;
-		// Rerolls to avoid repeating lastNum, but lastNum resets with each new instance.
+		// Rerolls to avoid repeating lastNum, the sound that the instance before this one played.
 		do{
 			currentNum = Random.Range(0,maxSounds);
 		}while (maxSounds > 1 && currentNum.Equals(lastNum));
