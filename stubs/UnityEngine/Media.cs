@@ -16,7 +16,7 @@ namespace UnityEngine
 
 	public class Animation : Behaviour
 	{
-		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		public AnimationState this[string name] => states.TryGetValue(name, out var s) ? s : null;
 
 		// The host gives each clip a name and a length.
@@ -43,7 +43,6 @@ namespace UnityEngine
 				if (s.speed >= 0 ? s.time >= s.length : s.time <= 0) { s.playing = false; s.time = 0; }
 			}
 		}
-		internal override void Copied() => states = states.Values.ToDictionary(s => s.name, s => new AnimationState { name = s.name, length = s.length });
 	}
 
 	public class AudioClip : Object
@@ -97,7 +96,6 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public Material material = new Material();
-		internal override void Copied() => material = new Material { mainTexture = material.mainTexture };
 	}
 
 	public class GUITexture : Behaviour
