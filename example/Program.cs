@@ -115,7 +115,7 @@ public static class Host
 		throw new ArgumentException("no method " + method + " on " + o.name);
 	}
 
-	static IEnumerable<T> Live<T>() => Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>());
+	static IEnumerable<T> Live<T>() => Engine.Live().SelectMany(o => o.components.OfType<T>());
 
 	public static string Status()
 	{
