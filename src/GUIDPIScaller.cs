@@ -9,8 +9,8 @@ public class GUIDPIScaller : MonoBehaviour {
 	void Start () {
 		scale = scaller.referenceResolution;
 		// At 300 dpi the reference resolution triples, which shrinks the UI in pixel terms on
-		// dense screens.
-		scaller.referenceResolution = scale * Screen.dpi * 0.01f;
+		// dense screens. An unknown dpi (0) leaves the reference resolution as it is.
+		if(Screen.dpi > 0) scaller.referenceResolution = scale * Screen.dpi * 0.01f;
 	}
 
 	void Update () {

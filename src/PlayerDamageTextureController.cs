@@ -39,7 +39,8 @@ public class PlayerDamageTextureController : MonoBehaviour {
 
     void OnGUI()
     {
-        _time += Time.deltaTime;
+        // OnGUI runs several times per frame; the lifetime advances once, on the repaint.
+        if (Event.current.type == EventType.Repaint) _time += Time.deltaTime;
         // Alpha also scales by timeLive/100, e.g. timeLive 2 at _time 0 gives 0.04.
         fadeIn = (timeLive - _time) * (timeLive / 100f);
         if (_time > timeLive)

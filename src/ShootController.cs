@@ -144,7 +144,7 @@ public class ShootController : MonoBehaviour {
 			RechargeGun();
 			
 		}		
-		if(!isReloaded){
+		else if(!isReloaded){
 			RechargeGun();
 		}		
 		textMaxCharges.text = "/" + maxCharges;

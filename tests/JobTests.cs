@@ -250,6 +250,9 @@ public class JobTests : Play
 		s = Run("wait 0.1", "screen 1920 1080 320");
 		Assert.Contains("Background (-120, 0, 2160, 1080)", s);
 		Assert.Contains("canvas 2560x1536", s);
+		Run("screen 1920 1080 0");
+		UnityEngine.SceneManagement.SceneManager.LoadScene("mainMenu");
+		Assert.Contains("canvas 800x480", Run("wait 0.1", "screen 1920 1080 0"));
 	}
 
 	[Fact]

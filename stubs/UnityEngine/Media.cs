@@ -124,4 +124,13 @@ namespace UnityEngine
 	{
 		public static void RotateAroundPivot(float angle, Vector2 pivotPoint) => GUI.angle += angle;
 	}
+
+	// The stand-in sends OnGUI once a frame, as the repaint.
+	public enum EventType { Repaint }
+
+	public class Event
+	{
+		public static readonly Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
 }
