@@ -11,8 +11,8 @@ public class AmmoBox : MonoBehaviour {
 			// Reserve ammo is capped at 260; the box is kept when the reserve is already at the
 			// cap.
 			if( shoot.maxCharges < 260){
-				int outBrains = shoot.maxCharges + addAmmo;
-				if(outBrains <260){
+				int outAmmo = shoot.maxCharges + addAmmo;
+				if(outAmmo <260){
 					shoot.maxCharges += addAmmo;
 				} else{
 					shoot.maxCharges = 260;

@@ -100,12 +100,12 @@ public class CharacterMainCotroll : MonoBehaviour
         controllerSimpleMove = transform.TransformDirection (MainGUIController.Instance.moveVector) * moveSpeed;
         // Pitch comes from look x plus twice GunMove's recoil kick, clamped to ±85 degrees so the
         // view can't flip over.
-        Vector3 __midleVector = new Vector3(-MainGUIController.Instance.lookVector.x, 0f, 0f) * (lookSpeed + 0.5f) * 0.7f + GunMove.Instance.randomCam * 2f;
-        __midleVector.x = Mathf.Clamp(__midleVector.x, -85f, 85f);
+        Vector3 camAngles = new Vector3(-MainGUIController.Instance.lookVector.x, 0f, 0f) * (lookSpeed + 0.5f) * 0.7f + GunMove.Instance.randomCam * 2f;
+        camAngles.x = Mathf.Clamp(camAngles.x, -85f, 85f);
 
         // Yaw adds a fixed 270 degree base to look y.
         rotationResultX = Quaternion.Euler(new Vector3(0, MainGUIController.Instance.lookVector.y, 0) * (lookSpeed + 0.5f) + new Vector3(0f, 270f, 0f));
-        rotationResultY = Quaternion.Euler(__midleVector);
+        rotationResultY = Quaternion.Euler(camAngles);
 
         //смерть
         death = playerHP <= 0;

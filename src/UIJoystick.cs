@@ -73,8 +73,8 @@ public class UIJoystick : MonoBehaviour, IPointerDownHandler, IEventSystemHandle
 
     void UpdateTransform()
     {
-        var __targetPosition = targetPosition;
-        float dist = Vector3.Distance(initPosition, __targetPosition);
+        var clampedPosition = targetPosition;
+        float dist = Vector3.Distance(initPosition, clampedPosition);
 
         // At rest Normalize yields a zero vector, so CurrentValue is zero there.
         Vector3 normalDir = (targetPosition - initPosition); normalDir.Normalize();
@@ -84,14 +84,14 @@ public class UIJoystick : MonoBehaviour, IPointerDownHandler, IEventSystemHandle
         if (dist > maxJoyPos)
         {
             dist = maxJoyPos;
-            __targetPosition = initPosition + normalDir * maxJoyPos;
+            clampedPosition = initPosition + normalDir * maxJoyPos;
         }
         else
         {
-            __targetPosition = initPosition + normalDir * dist;
+            clampedPosition = initPosition + normalDir * dist;
         }
 
-        rectTransform.localPosition = Vector3.Lerp(rectTransform.localPosition, __targetPosition, joySmooth*Time.deltaTime);
+        rectTransform.localPosition = Vector3.Lerp(rectTransform.localPosition, clampedPosition, joySmooth*Time.deltaTime);
 
         // maxJoyPos must be above zero, or this division is undefined.
         CurrentValue = new Vector3 (normalDir.x, 0f, normalDir.y) * (dist / maxJoyPos);
