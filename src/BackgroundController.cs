@@ -14,7 +14,7 @@ public class BackgroundController : MonoBehaviour {
 
 		// Fits screen height and keeps aspect, e.g. a 1024x512 texture on a 720 px high screen
 		// becomes 1440x720, centred.
-		imageScale = new Vector2 (texRate * Screen.height, (float)Screen.height);
+		imageScale = new Vector2 (texRate * Screen.height, Screen.height);
 
 		backgroundPos = new Rect (Screen.width / 2 - imageScale.x / 2, Screen.height / 2 - imageScale.y / 2, imageScale.x, imageScale.y);
 		GetComponent<GUITexture> ().pixelInset = backgroundPos;

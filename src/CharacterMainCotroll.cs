@@ -55,7 +55,7 @@ public class CharacterMainCotroll : MonoBehaviour
         }
     }
 
-    //инicialization переменные
+    //инициализация переменных
     Vector3 controllerSimpleMove;
     Quaternion rotationResultX;
     Quaternion rotationResultY;

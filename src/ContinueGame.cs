@@ -45,7 +45,7 @@ public class ContinueGame : MonoBehaviour {
 			CharacterMainCotroll.Instance.playerHP = 100;
 			// Clip and reserve are each raised to at least one full clip, and never lowered.
 			if(ShootController.Instance.currenChargeCount <ShootController.Instance.gunType.numberOfCharges) ShootController.Instance.currenChargeCount = ShootController.Instance.gunType.numberOfCharges;
-			if(ShootController.Instance.maxCharges < ShootController.Instance.gunType.numberOfCharges) ShootController.Instance.maxCharges = ShootController.Instance.gunType.numberOfCharges;;
+			if(ShootController.Instance.maxCharges < ShootController.Instance.gunType.numberOfCharges) ShootController.Instance.maxCharges = ShootController.Instance.gunType.numberOfCharges;
 			onResurection.Invoke();
 		}
 	}

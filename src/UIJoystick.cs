@@ -53,7 +53,7 @@ public class UIJoystick : MonoBehaviour, IPointerDownHandler, IEventSystemHandle
         {
             if (down)
             {
-                joyButtonsValue = 1/2f * -1f;
+                joyButtonsValue = -0.5f;
             }
             else 
             {
